@@ -1,0 +1,49 @@
+using UnityEngine;
+using System.Collections;
+
+public class End : MonoBehaviour 
+{
+	public AudioClip end;
+	
+	Transform player;					// Zmienna zawieraj¹ca gracza
+	Vector3 screenPosition;
+	void Start ()
+	{
+		player = GameObject.FindGameObjectWithTag("Player").transform;	// Pobranie pozycji gracza
+	}
+
+	void Update () 
+	{
+	}
+	
+	/// <summary>
+	/// E inside the trigger plays the end clip, then switches to the win screen.
+	/// </summary>
+	void OnTriggerStay(Collider other) 
+	{
+		if(other.tag == "Player" && Input.GetKeyDown(KeyCode.E)) 
+		{
+			// Needs an AudioSource on this object.
+			audio.clip = end;
+			audio.Play();		// Odtworzenie dzwieku
+			StartCoroutine(EndOfGame());	//Koniec gry
+		}
+	}
+	
+	IEnumerator EndOfGame()
+	{
+		// Waits the clip's full length so the sound finishes before the win screen.
+		yield return new WaitForSeconds(end.length);
+		GUIControler.gameState = GUIControler.GameState.WinScreen;
+	}
+	
+	void OnGUI() // Rysowanie tekstu
+	{
+		screenPosition = Camera.main.WorldToScreenPoint(transform.position);	// Pobranie pozycji przedmiotu z uwzglêdnieniem perspektywy gracza
+		screenPosition.y = Screen.height - screenPosition.y;
+		if (collider.bounds.Contains(player.transform.position))		// Tekst
+		{
+			GUI.TextArea(new Rect(screenPosition.x-10, screenPosition.y-40, 120, 25), "[E] - Przeczytaj notatki");
+		}
+	}
+}

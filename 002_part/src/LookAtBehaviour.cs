@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class LookAtBehaviour : MonoBehaviour {
+
+	public Transform Target;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Without a target the object keeps its last rotation.
+		if(Target != null)
+		{
+			transform.LookAt(Target);
+		}
+	}
+}
