@@ -3,9 +3,11 @@ using Xunit;
 
 public class CharacterTests : Scene
 {
+	// The end trigger's Start sets up the fades that death and revival play.
 	public CharacterTests()
 	{
-		PixelFader.InitFadingPixel(MainCamera());
+		MainCamera();
+		Add<SceneOneEndScript>("End", new Vector3(0, 0, -100));
 	}
 
 	[Fact]
