@@ -53,17 +53,23 @@ public class CharacterTests : Scene
 		Engine.Run(2);
 		Assert.Null(monster.target);
 		Assert.InRange(monster.transform.position.x, 3, 3.5f);
+		// A hit stutters for the Death clip's length.
+		monster.GetHit();
+		Engine.Run(0.5f);
+		Assert.True(monster.animation.IsPlaying("Death"));
+		Engine.Run(0.6f);
 
 		player.transform.position = monster.transform.position + new Vector3(0, 0, 15);
-		Engine.Run(10);
+		Engine.Run(1);
+		Assert.Equal(3.5f, monster.agent.speed);
+		Engine.Run(9);
 		Assert.Same(player.transform, monster.target);
 		Assert.True(Vector3.Distance(player.transform.position, monster.transform.position) < 3);
 		Assert.True(monster.animation.IsPlaying("Attack") || monster.animation.IsPlaying("Attack_Left") || monster.animation.IsPlaying("Attack_Right"));
 
 		Engine.Run(2);
 		monster.GetHit();
-		Assert.True(monster.animation.IsPlaying("Death"));
-		Engine.Run(1);
+		Engine.Run(0.5f);
 		monster.Death();
 		Vector3 corpse = monster.transform.position;
 		player.transform.position += new Vector3(0, 0, 5);

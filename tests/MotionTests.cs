@@ -110,7 +110,7 @@ public class MotionTests : Scene
 	[Fact]
 	public void SceneryTurnsSpinsAndScrolls()
 	{
-		Add<Camera>("Camera", new Vector3(0, 5, -10));
+		Add<Camera>("Camera", new Vector3(0, 5, -10), "MainCamera");
 		LookAtBehaviour looking = Add<LookAtBehaviour>("Looking", Vector3.zero);
 		looking.Target = Make("Target", new Vector3(10, 0, 0)).transform;
 		LookAtCameraBehaviour sign = Add<LookAtCameraBehaviour>("Sign", Vector3.zero);

@@ -87,11 +87,13 @@ public class Scene
 		return clip;
 	}
 
+	// Down on a frame without a physics step, as at any frame rate over 50, up on the next, which has one.
 	public static void Press(KeyCode key)
 	{
 		Input.SetKey(key, true);
-		Engine.Frame(0.02f);
+		Engine.Frame(0.01f);
 		Input.SetKey(key, false);
+		Engine.Frame(0.01f);
 	}
 
 	// The mouse at that screen point, button 0 down for one frame.

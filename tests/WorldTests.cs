@@ -66,18 +66,19 @@ public class WorldTests : Scene
 		Engine.Frame(0.02f);
 		Walk(player, new Vector3(0, 0, 3));
 		Engine.Frame(0.02f);
-		Assert.Equal(1, inventory.inventory[Item.ItemType.WoodSticks]);
+		Assert.Equal(3, inventory.inventory[Item.ItemType.WoodSticks]);
 		Assert.Null(GameObject.Find("Sticks"));
 	}
 
-	// A new type starts at 1; an amount must fit the maximum, a stack only needs room for one more.
+	// An amount must fit the maximum, a stack only needs room for one more; nothing is crafted at the
+	// maximum.
 	[Fact]
 	public void InventoryMaximumsAndTheTrapRecipe()
 	{
 		InventorySystem inventory = player.gameObject.AddComponent<InventorySystem>();
 		Engine.Frame(0.02f);
-		inventory.AddItemToInventory(Item.ItemType.WoodSticks, 5);
 		inventory.AddItemToInventory(Item.ItemType.WoodSticks, 2);
+		inventory.AddItemToInventory(Item.ItemType.WoodSticks, 1);
 		inventory.AddItemToInventory(Item.ItemType.MetalScraps, 1);
 		Assert.False(inventory.CanCraft(Item.ItemType.Trap));
 		inventory.AddItemToInventory(Item.ItemType.MetalScraps, 1);
@@ -101,7 +102,7 @@ public class WorldTests : Scene
 		Assert.Equal(5, inventory.inventory[Item.ItemType.Battery]);
 
 		inventory.inventory[Item.ItemType.Trap] = 4;
-		Assert.True(inventory.CanCraft(Item.ItemType.Trap));
+		Assert.False(inventory.CanCraft(Item.ItemType.Trap));
 		Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => inventory.CanCraft(Item.ItemType.Book));
 	}
 

@@ -12,6 +12,7 @@ public class ButtonGenerator : MonoBehaviour {
 
 	public Transform player;										 // Reference to the player
 	Vector3 screenPosition;	
+	bool pressedE;	// E pressed on the trigger, kept for the next physics step
 	void Start () {
 		turnon = false;
 
@@ -23,7 +24,8 @@ public class ButtonGenerator : MonoBehaviour {
 	}
 
 	void Update () {
-	
+		// OnTriggerStay runs only on physics steps, which a frame may lack.
+		pressedE = collider.bounds.Contains(player.position) && (pressedE || Input.GetKeyDown(KeyCode.E));
 	}
 	
 	/// <summary>
@@ -32,8 +34,9 @@ public class ButtonGenerator : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay(Collider other) 
 	{
-		if(other.tag == "Player" && Input.GetKeyDown(KeyCode.E) && !turnon) 
+		if(other.tag == "Player" && pressedE && !turnon) 
 		{
+			pressedE = false;
 			enemyToSpawn.SetActive(true);
 
 			turnon = true;

@@ -7,6 +7,7 @@ public class End : MonoBehaviour
 	
 	Transform player;					// Zmienna zawieraj¹ca gracza
 	Vector3 screenPosition;
+	bool pressedE;						// E pressed on the trigger, kept for the next physics step
 	void Start ()
 	{
 		player = GameObject.FindGameObjectWithTag("Player").transform;	// Pobranie pozycji gracza
@@ -14,6 +15,8 @@ public class End : MonoBehaviour
 
 	void Update () 
 	{
+		// OnTriggerStay runs only on physics steps, which a frame may lack.
+		pressedE = collider.bounds.Contains(player.position) && (pressedE || Input.GetKeyDown(KeyCode.E));
 	}
 	
 	/// <summary>
@@ -21,8 +24,9 @@ public class End : MonoBehaviour
 	/// </summary>
 	void OnTriggerStay(Collider other) 
 	{
-		if(other.tag == "Player" && Input.GetKeyDown(KeyCode.E)) 
+		if(other.tag == "Player" && pressedE) 
 		{
+			pressedE = false;
 			// Needs an AudioSource on this object.
 			audio.clip = end;
 			audio.Play();		// Odtworzenie dzwieku

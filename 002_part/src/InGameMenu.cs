@@ -46,7 +46,7 @@ public class InGameMenu : MonoBehaviour {
     /// Freezes time and shows the menu together with the death screen object.
     /// </summary>
     public void pauseGame() {
-        Screen.lockCursor = true;
+        Screen.lockCursor = false;
         GUIControler.gameState = GUIControler.GameState.Pause;
         Time.timeScale = 0f;
         MenuParent.SetActive(true);
@@ -54,7 +54,7 @@ public class InGameMenu : MonoBehaviour {
     }
 
     public void UnPauseGame() {
-        Screen.lockCursor = false;
+        Screen.lockCursor = true;
         GUIControler.gameState = GUIControler.GameState.Game;
         Time.timeScale = 1f;
         MenuParent.SetActive(false);

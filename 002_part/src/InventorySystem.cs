@@ -31,8 +31,7 @@ public class InventorySystem : MonoBehaviour {
 
         int goalCount;
         inventory.TryGetValue(goalItem, out goalCount);
-        // When the goal item is already at its maximum the ingredients are not checked and true is
-        // returned.
+        // When the goal item is already at its maximum nothing is crafted.
         if (goalCount < Item.GetMaxInInventory(goalItem)) {
             foreach (Item.ItemType type in CraftingDictionary[goalItem].Keys) {
                 int count;
@@ -44,6 +43,8 @@ public class InventorySystem : MonoBehaviour {
                 }         
             }
         }
+        else
+            return false;
         return true;
     }
 
@@ -70,8 +71,7 @@ public class InventorySystem : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Adds only when the total stays within the maximum; a new type always starts at 1 whatever
-    /// the amount.
+    /// Adds only when the total stays within the maximum; a new type starts at the amount.
     /// </summary>
     public void AddItemToInventory(Item.ItemType type, int amount) {
         if (inventory.ContainsKey(type)) {
@@ -80,7 +80,7 @@ public class InventorySystem : MonoBehaviour {
             }
         }
         else
-            inventory.Add(type, 1);
+            inventory.Add(type, amount);
 
 
 
@@ -88,7 +88,7 @@ public class InventorySystem : MonoBehaviour {
 
     /// <summary>
     /// Allows a stack as long as the current count is below the maximum, so the total can exceed
-    /// it; a new type starts at 1.
+    /// it; a new type starts at the stack's count.
     /// </summary>
     public void AddItemToInventory(Item item) {
         if (inventory.ContainsKey(item.type)) {
@@ -97,7 +97,7 @@ public class InventorySystem : MonoBehaviour {
             }
         }
         else
-            inventory.Add(item.type, 1);
+            inventory.Add(item.type, item.itemsInStack);
     }
 
 }

@@ -112,6 +112,8 @@ public class MonsterCharacterSystem : CharacterSystem {
     /// </summary>
     void MonsterAction() {
 
+		if (monsterAction == CurrentAction.Stutter) return;
+
 		if (target != null) {
             if (Vector3.Distance(target.position, this.transform.position) < attackRange) {
                 monsterAction = CurrentAction.Attack;
@@ -145,6 +147,7 @@ public class MonsterCharacterSystem : CharacterSystem {
 			
 			// Keeps a child agent's transform pinned to this body.
 			agent.transform.position = transform.position;
+			agent.speed = baseSpeed;
             anim["Run"].speed = animationSpeed;
 			anim.Play("Run");
 		}
@@ -218,7 +221,7 @@ public class MonsterCharacterSystem : CharacterSystem {
 
     /// <summary>
     /// Reuses the Death clip as the hurt reaction and waits its full length before returning to
-    /// Idle.
+    /// Idle, unless it died meanwhile.
     /// </summary>
     IEnumerator Hurt(){
 	
@@ -227,7 +230,7 @@ public class MonsterCharacterSystem : CharacterSystem {
 		anim.Play("Death");
 		yield return new WaitForSeconds (anim["Death"].length);
 
-		monsterAction = CurrentAction.Idle;
+		if (monsterAction == CurrentAction.Stutter) monsterAction = CurrentAction.Idle;
 	}
 	
 	public void AttackAnim(int i){

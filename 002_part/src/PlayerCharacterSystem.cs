@@ -24,15 +24,15 @@ public class PlayerCharacterSystem : CharacterSystem {
     float healthDeclineRate = 0.01f;
 
     /// <summary>
-    /// DeclineValue receives copies of the fields, so these calls leave the stored rates unchanged.
+    /// Lowers each stored rate by its decline.
     /// </summary>
     public void DecSurvivalStats() {
-        DeclineValue(foodRate, foodDeclineRate);
-        DeclineValue(waterRate, waterDeclineRate);
-        DeclineValue(healthRate, healthDeclineRate);
+        DeclineValue(ref foodRate, foodDeclineRate);
+        DeclineValue(ref waterRate, waterDeclineRate);
+        DeclineValue(ref healthRate, healthDeclineRate);
     }
 
-    public void DeclineValue(float baseValue, float valueOfDecline) {
+    public void DeclineValue(ref float baseValue, float valueOfDecline) {
         // A decline is skipped when it would take the value to 0.1 or below.
         if (baseValue - valueOfDecline > 0.1f) {
             baseValue -= valueOfDecline;

@@ -118,6 +118,8 @@ public class TyrantCharacterSystem : CharacterSystem {
 
     void MonsterAction() {
 
+		if (monsterAction == MonsterCharacterSystem.CurrentAction.Stutter) return;
+
 		if (target != null) {
             if (Vector3.Distance(target.position, this.transform.position) < attackRange) {
                 monsterAction = MonsterCharacterSystem.CurrentAction.Attack;
@@ -148,6 +150,7 @@ public class TyrantCharacterSystem : CharacterSystem {
 			}
 			
 			agent.transform.position = transform.position;
+			agent.speed = baseSpeed;
 			// Raises the Animator speed to run only when it is lower, leaving higher values alone.
 			if(animator.GetFloat("speed") < 1f){
 				animator.SetFloat("speed", 1f);
@@ -232,7 +235,7 @@ public class TyrantCharacterSystem : CharacterSystem {
 		// Matches hurtAnim; both must change together.
 		yield return new WaitForSeconds (1.25f);
 
-		monsterAction = MonsterCharacterSystem.CurrentAction.Idle;
+		if (monsterAction == MonsterCharacterSystem.CurrentAction.Stutter) monsterAction = MonsterCharacterSystem.CurrentAction.Idle;
 	}
 	
 	public void AttackAnim(int i){

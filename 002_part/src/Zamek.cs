@@ -7,6 +7,7 @@ public class Zamek : MonoBehaviour {
 	
 	Vector3 screenPosition;
 	bool inField;		// if player is on trigger
+	bool pressedE;		// E pressed on the trigger, kept for the next physics step
 	
 	private Vector3 baseposition;
 	private Vector3 baserotation;
@@ -48,8 +49,9 @@ public class Zamek : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay(Collider other) 
 	{
-		if(other.tag == "Player" && Input.GetKeyDown(KeyCode.E)) 
+		if(other.tag == "Player" && pressedE) 
 		{
+			pressedE = false;
 			PlayerKeysList player = other.gameObject.GetComponent<PlayerKeysList>();
 			if(player.SearchInList(requiredkeynumber))
 			{
@@ -66,6 +68,8 @@ public class Zamek : MonoBehaviour {
 	
 	void Update () 
 	{
+		// OnTriggerStay runs only on physics steps, which a frame may lack.
+		pressedE = inField && (pressedE || Input.GetKeyDown(KeyCode.E));
 		if(rotate == true)
 		{
 		}

@@ -10,9 +10,6 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60;
 
-		// The last camera that rendered.
-		public static Camera current;
-
 		// The first enabled camera tagged MainCamera.
 		public static Camera main
 		{

@@ -15,6 +15,7 @@ namespace UnityEngine
 		internal static List<Object> destroying = new List<Object>();
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static int frameCount;
+		static float fixedWaiting;
 
 		// (host) An empty scene, with every static back to its start.
 		public static void Reset()
@@ -31,7 +32,7 @@ namespace UnityEngine
 			Application.levels.Clear();
 			Application.loadedLevel = 0;
 			Application.quitCalled = false;
-			Camera.current = null;
+			fixedWaiting = 0;
 			GUI.texts.Clear();
 		}
 
@@ -58,8 +59,11 @@ namespace UnityEngine
 					behaviour.Send("Start");
 				}
 			}
-			if (Time.deltaTime > 0)
+			// Physics steps of 0.02 seconds, as many as the frames' time holds.
+			float frameTime = Time.deltaTime;
+			for (fixedWaiting += frameTime; fixedWaiting > 0.0199f; fixedWaiting -= 0.02f)
 			{
+				Time.deltaTime = 0.02f;
 				Send("FixedUpdate");
 				foreach (NavMeshAgent agent in All<NavMeshAgent>())
 				{
@@ -67,6 +71,7 @@ namespace UnityEngine
 				}
 				Physics.Triggers();
 			}
+			Time.deltaTime = frameTime;
 			Send("Update");
 			List<Coroutine> waiting = coroutines;
 			coroutines = new List<Coroutine>();
@@ -78,8 +83,6 @@ namespace UnityEngine
 					coroutines.Add(coroutine);
 			}
 			Send("LateUpdate");
-			List<Camera> cameras = All<Camera>();
-			Camera.current = cameras.Count > 0 ? cameras[cameras.Count - 1] : null;
 			GUI.texts.Clear();
 			GUILayout.top = 0;
 			Send("OnGUI");
