@@ -29,7 +29,7 @@ public class CamSwitcher : MonoBehaviour {
 		main.enabled = true;
 	}
 	
-	public void ChangeToFirst(float lenght)
+	public void ChangeToFirst(float length)
 	{
 	}
 }

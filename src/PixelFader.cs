@@ -12,13 +12,13 @@ public class PixelFader : MonoBehaviour {
 	/// </summary>
 	public static void InitFadingPixel(Camera cam)
 	{
-		GameObject testObject = (GameObject)Instantiate(Resources.Load("FadePixel"));
-		testObject.transform.parent = cam.gameObject.transform;
-		testObject.transform.localPosition = new Vector3(0,0,0.1f);
+		GameObject fadePixel = (GameObject)Instantiate(Resources.Load("FadePixel"));
+		fadePixel.transform.parent = cam.gameObject.transform;
+		fadePixel.transform.localPosition = new Vector3(0,0,0.1f);
 		
-		pixelFader = testObject.GetComponent<SpriteRenderer>();
+		pixelFader = fadePixel.GetComponent<SpriteRenderer>();
 		
-		pixelFaderAnim = testObject.GetComponent<Animation>();
+		pixelFaderAnim = fadePixel.GetComponent<Animation>();
 	}
 	
 	

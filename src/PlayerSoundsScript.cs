@@ -7,7 +7,7 @@ public class PlayerSoundsScript : MonoBehaviour
 	public AudioClip [] footstepsAudio;
 	public AudioClip jumpAudio;
 
-	private float jumpAudiotCycle;
+	private float jumpAudioCycle;
 
 	public ThirdPersonCharacter trdPChar;
 
@@ -15,7 +15,7 @@ public class PlayerSoundsScript : MonoBehaviour
 	void Start ()
 	{
 		stepCycle = Time.time;
-		jumpAudiotCycle = Time.time;
+		jumpAudioCycle = Time.time;
 	}
 	
 	// Update is called once per frame
@@ -27,7 +27,7 @@ public class PlayerSoundsScript : MonoBehaviour
 
 		
 		if(h!=0 || v!=0){
-			if ( Time.time > stepCycle && Time.time > jumpAudiotCycle && !trdPChar.IsJumping()) 
+			if ( Time.time > stepCycle && Time.time > jumpAudioCycle && !trdPChar.IsJumping()) 
 			{
 				// Starts at 1 so the clip just played, kept at index 0, is never picked twice in a
 				// row; needs at least two clips.
@@ -46,11 +46,11 @@ public class PlayerSoundsScript : MonoBehaviour
 		}
 		
 		// Footsteps stay silent until the jump clip has finished.
-		if(CrossPlatformInput.GetButton ("Jump") && Time.time > jumpAudiotCycle){
+		if(CrossPlatformInput.GetButton ("Jump") && Time.time > jumpAudioCycle){
 			audio.clip = jumpAudio;
 			audio.Play ();
 			
-			jumpAudiotCycle = Time.time  + jumpAudio.length;
+			jumpAudioCycle = Time.time  + jumpAudio.length;
 		}
 	}
 }
