@@ -41,8 +41,7 @@ public abstract class CharacterSystem : MonoBehaviour {
 
 	public float CalculateAmoutOfDamage(float enemyDamage){
 		// Armor is the fraction of damage removed: 10 damage with armor 0.2 gives 8.
-		float toReturn = enemyDamage * (1 - armor);
-		return toReturn;
+		return enemyDamage * (1 - armor);
 	}
 
 	public void DecLife(float value){

@@ -232,8 +232,7 @@ public class TyrantCharacterSystem : CharacterSystem {
 		animator.SetTrigger("GotHurt1");
 		// Pushes attackingTimer past the hurt clip so no attack starts while reacting.
 		attackingTimer = Time.time + hurtAnim;
-		// Matches hurtAnim; both must change together.
-		yield return new WaitForSeconds (1.25f);
+		yield return new WaitForSeconds (hurtAnim);
 
 		if (monsterAction == MonsterCharacterSystem.CurrentAction.Stutter) monsterAction = MonsterCharacterSystem.CurrentAction.Idle;
 	}
